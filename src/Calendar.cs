@@ -173,6 +173,13 @@ namespace CustomCalendar
                 InnerControl.grdMain.Children.Add(border);
             }
 
+            // The old month's day cells leave the namescope as the children are cleared.
+            foreach (UIElement child in InnerControl.grdMain.Children)
+            {
+                Grid oldDate = child as Grid;
+                if (oldDate != null)
+                    InnerControl.UnregisterName(oldDate.Name);
+            }
             // Create horizontal lines between each row.
             InnerControl.grdMain.Children.Clear();
             for (int count = 0; count < numberOfWeeks; count++)
@@ -225,6 +232,8 @@ namespace CustomCalendar
                 // Add the grid for the layer.
                 Grid grdDate = new Grid();
                 grdDate.Name = "grdDate" + day.ToString();
+                // A name set in code enters no namescope by itself, so GetDayGrid could not find it.
+                InnerControl.RegisterName(grdDate.Name, grdDate);
                 grdDate.SetValue(Grid.RowProperty, weekPlacement);
                 // DayOfWeek counts Sunday as 0, so it serves directly as the column index.
                 grdDate.SetValue(Grid.ColumnProperty, (int)date.DayOfWeek);
