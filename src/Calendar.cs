@@ -25,8 +25,8 @@ namespace CustomCalendar
             get { return yearID; }
         }
         /// <summary>
-        /// The month and year stay 0 here until ChangeMonth is called, and both handlers build a
-        /// DateTime from them.
+        /// The month and year stay 0 here until ChangeMonth is called, and until then the arrow
+        /// buttons have no month to step from and do nothing.
         /// </summary>
         public Calendar()
         {
@@ -267,6 +267,9 @@ namespace CustomCalendar
 
         void cmdLeft_Click(object sender, RoutedEventArgs e)
         {
+            // No month is shown before ChangeMonth, and month 0 makes no DateTime.
+            if (monthID == 0)
+                return;
             // Starting from day 1 means AddMonths never has to clamp the day, and a step back from
             // January lands on December of the previous year.
             DateTime newDate = new DateTime(yearID, monthID, 1);
@@ -276,6 +279,9 @@ namespace CustomCalendar
 
         void cmdRight_Click(object sender, RoutedEventArgs e)
         {
+            // No month is shown before ChangeMonth, and month 0 makes no DateTime.
+            if (monthID == 0)
+                return;
             // A step forward from December gives January of the next year.
             DateTime newDate = new DateTime(yearID, monthID, 1);
             newDate = newDate.AddMonths(1);
