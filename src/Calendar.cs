@@ -69,8 +69,7 @@ namespace CustomCalendar
         /// </summary>
         public Grid GetDayGrid(int Day)
         {
-            Grid grdDate = this.InnerControl.FindName("grdDate" + Day.ToString()) as Grid; 
-            return grdDate;
+            return this.InnerControl.FindName("grdDate" + Day.ToString()) as Grid;
         }
 
 
