@@ -132,9 +132,9 @@ namespace CustomCalendar
                 // starting on Wednesday (3): 31 - (7 - 3) = 27, and 27 / 7 rounds up to 4, plus
                 // the first row gives 5 rows. A 28-day month starting on Sunday takes the other
                 // branch and gives ceil(28 / 7) = 4 rows.
-                double daysAfterMonday = (double)EndOfMonth.Day - (7 - (int)StartDayOfWeek);
+                double daysAfterFirstWeek = (double)EndOfMonth.Day - (7 - (int)StartDayOfWeek);
 
-                double calculatedWeeks = daysAfterMonday / 7;
+                double calculatedWeeks = daysAfterFirstWeek / 7;
                 // add 1 here to add the first week.
                 calculatedWeeks = Math.Ceiling(calculatedWeeks);
                 numberOfWeeks = (int)calculatedWeeks + 1;
@@ -202,8 +202,8 @@ namespace CustomCalendar
                 InnerControl.grdMain.Children.Add(border);
             }
 
-            // Position that Sunday is on.
-            int dayOfSundayCounter = 7 - (int)StartDayOfWeek;
+            // The day of the month on which the current week ends, a Saturday.
+            int lastDayOfCurrentWeek = 7 - (int)StartDayOfWeek;
             // Display the day in the appropriate place.
             for (int day = 1; day <= numberOfDays; day++)
             {
@@ -212,21 +212,21 @@ namespace CustomCalendar
 
 
                 // Figure out where the days are supposed to be on the calendar.
-                if (dayOfSundayCounter <= 7)
+                if (lastDayOfCurrentWeek <= 7)
                     weekPlacement = 0;
-                else if (dayOfSundayCounter > 7 && dayOfSundayCounter <= 14)
+                else if (lastDayOfCurrentWeek > 7 && lastDayOfCurrentWeek <= 14)
                     weekPlacement = 1;
-                else if (dayOfSundayCounter > 14 && dayOfSundayCounter <= 21)
+                else if (lastDayOfCurrentWeek > 14 && lastDayOfCurrentWeek <= 21)
                     weekPlacement = 2;
-                else if (dayOfSundayCounter > 21 && dayOfSundayCounter <= 28)
+                else if (lastDayOfCurrentWeek > 21 && lastDayOfCurrentWeek <= 28)
                     weekPlacement = 3;
-                else if (dayOfSundayCounter > 28 && dayOfSundayCounter <= 35)
+                else if (lastDayOfCurrentWeek > 28 && lastDayOfCurrentWeek <= 35)
                     weekPlacement = 4;
                 else
                     weekPlacement = 5;
                 // Next week.
-                if (day == dayOfSundayCounter)   // Move to the next week and the first column.
-                    dayOfSundayCounter += 7;
+                if (day == lastDayOfCurrentWeek)   // Move to the next week and the first column.
+                    lastDayOfCurrentWeek += 7;
 
                 // Add the grid for the layer.
                 Grid grdDate = new Grid();
